@@ -42,7 +42,7 @@ namespace Spectre.Tests {
 
         [Fact]
         public void LookupsUseTheCultureAndNullGoesBackToTheThreadUICulture() {
-            CultureInfo thread = Thread.CurrentThread.CurrentUICulture;
+            CultureInfo culture = Resources.Culture, thread = Thread.CurrentThread.CurrentUICulture;
             try {
                 Resources.Culture = new CultureInfo("de-DE");
                 Assert.Equal(FileSize("icon-1"), Resources.icon_1.Size);
@@ -53,7 +53,7 @@ namespace Spectre.Tests {
                 Assert.Equal(FileSize("pat"), Resources.pat.Size);
                 Assert.True(Cached("it-IT"));
             } finally {
-                Resources.Culture = null;
+                Resources.Culture = culture;
                 Thread.CurrentThread.CurrentUICulture = thread;
             }
         }
